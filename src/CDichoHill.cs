@@ -1,0 +1,69 @@
+using System;
+
+namespace BMDS20
+{
+    /// <summary>
+    /// Dichotomous Hill model. Its option rows carry four parameters, VPAR, GPAR, INPA and SLPA,
+    /// where the other models carry three.
+    /// </summary>
+    public class CDichoHill : CDichotomous
+    {
+
+        public CDichoHill()
+        {
+            this.ModelName = "Dichotomous-Hill";
+            this.GroupName = "Dichotomous";
+            // Sets m_naOptionsRow to 5; always returns true.
+            InitLogistic();
+        }
+        public CDichoHill(String sDataFile)
+        {
+            this.ModelName = "Dichotomous-Hill";
+            this.GroupName = "Dichotomous";
+            this.DataFile = sDataFile;
+            if (dataMap == null || dataMap.Count == 0)
+            {
+                this.readDax2Datamap();
+            }
+            InitLogistic();
+        }
+        public CDichoHill(String sDataFile, String sSetFile)
+        {
+            this.ModelName = "Dichotomous-Hill";
+            this.GroupName = "Dichotomous";
+            this.SettingFile = sSetFile;
+            this.DataFile = sDataFile;
+            if (dataMap == null || dataMap.Count == 0)
+            {
+                this.readDax2Datamap();
+            }
+            InitLogistic();
+        }
+        /// <summary>
+        /// This constructor sets no ModelName, so a writer that depends on the "Dichotomous-Hill"
+        /// checks sees whatever name the base leaves.
+        /// </summary>
+        public CDichoHill(System.Windows.Forms.DataGridView dataGridView1)
+            : base(dataGridView1)
+        {
+            this.GroupName = "Dichotomous";
+        }
+        public CDichoHill(System.Collections.Generic.Dictionary<String, System.Collections.Generic.List<String>> dMap)
+            : base(dMap)
+        {
+            this.GroupName = "Dichotomous";
+        }
+
+        public override String ToString()
+        {
+            return (this.ModelName + "->" + base.ToString());
+        }
+        public bool InitLogistic()
+        {
+            Boolean bRes = true;
+            this.m_naOptionsRow = 5;
+
+            return (bRes);
+        }
+    }
+}

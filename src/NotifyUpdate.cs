@@ -23,7 +23,7 @@ namespace BMDS20
                 this.updateVerLbl.Text = newVer;
                 this.fileLocTBox.Text = CMiscellaneous.getBMDS_HOME() + "Temp";
                 char[] deli = { '\\' };
-                this.installLocTBox.Text = System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString() + NotifyUpdate.folderName;
+                this.installLocTBox.Text = Path.Combine(System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString(), NotifyUpdate.folderName);
                 this.Show();
                 this.BringToFront();
             }
@@ -140,7 +140,6 @@ namespace BMDS20
                     newVer = split[1];
                     build = split[0];
 
-                    Settings.Default.lastUpdateCheck = DateTime.Now;
                     return build;
                 }
                 catch
@@ -183,7 +182,7 @@ namespace BMDS20
             else
             {
                 string readMe = System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString() + "\\" + NotifyUpdate.folderName + "\\ReadMe_" + newVer + ".pdf";
-                CustomMessageBox dseInst = new CustomMessageBox(string.Format(Resources.sInstallMsg, System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString() + NotifyUpdate.folderName),
+                CustomMessageBox dseInst = new CustomMessageBox(string.Format(Resources.sInstallMsg, Path.Combine(System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString(), NotifyUpdate.folderName)),
                                                                 "Installation Complete", Resources.sInstallChkbox, readMe);
             }
             return exited;

@@ -39,19 +39,19 @@ namespace BMDS20
             }
             InitLogistic();
         }
-        /// <summary>
-        /// This constructor sets no ModelName, so a writer that depends on the "Dichotomous-Hill"
-        /// checks sees whatever name the base leaves.
-        /// </summary>
         public CDichoHill(System.Windows.Forms.DataGridView dataGridView1)
             : base(dataGridView1)
         {
+            this.ModelName = "Dichotomous-Hill";
             this.GroupName = "Dichotomous";
+            InitLogistic();
         }
         public CDichoHill(System.Collections.Generic.Dictionary<String, System.Collections.Generic.List<String>> dMap)
             : base(dMap)
         {
+            this.ModelName = "Dichotomous-Hill";
             this.GroupName = "Dichotomous";
+            InitLogistic();
         }
 
         public override String ToString()

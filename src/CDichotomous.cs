@@ -80,6 +80,7 @@ namespace BMDS20
             {
                 if (this.xDocDataFile == null)
                 {
+                    this.xDocDataFile = new XmlDocument();
                     this.xDocDataFile.Load(DataFile);
                 }
                 loadXmlOptionDoc();
@@ -423,8 +424,9 @@ namespace BMDS20
             sColNames[2] = string.IsNullOrEmpty(getVarValue("PPOS")) ? getVarValue("INCD") : getVarValue("PPOS");
             bool bNegResp = string.IsNullOrEmpty(getVarValue("PPOS"));
             // load the xml matrix into the local global array
-            if (xDocDataFile == null)
+            if (xDocDataFile == null || xDocDataFile.DocumentElement == null)
             {
+                xDocDataFile = new XmlDocument();
                 xDocDataFile.Load(DataFile);
             }
             int nCol, nRow, nOther, j;
@@ -467,14 +469,15 @@ namespace BMDS20
             // Set the 'Percent Positive Response' column's data
             for (nRow = 0; nRow < nlDataRows.Count; nRow++)
             {
-                // Percent data is converted to a positive count. The arithmetic runs on -9999
-                // sentinels too, so missing cells yield values that are not sentinels.
+                // Percent data is converted to a positive count, on -9999 sentinels too. Neg_Resp
+                // is derived only when both count and total are real values, and is -9999 otherwise.
                 if (bNegResp == false)
                 {
                     aDouble[nRow, (int)eDicho.Pos_Resp] = aDouble[nRow,
                         (int)eDicho.Total] * aDouble[nRow, (int)eDicho.Perc_Pos] / 100;
                 }
-                aDouble[nRow, (int)eDicho.Neg_Resp] = aDouble[nRow, (int)eDicho.Total] - aDouble[nRow, (int)eDicho.Pos_Resp];
+                aDouble[nRow, (int)eDicho.Neg_Resp] = aDouble[nRow, (int)eDicho.Pos_Resp] == -9999 || aDouble[nRow, (int)eDicho.Total] == -9999 ? -9999
+                    : aDouble[nRow, (int)eDicho.Total] - aDouble[nRow, (int)eDicho.Pos_Resp];
             }
         }
         private string getIncdPpos(bool isIncd, string sNsub, string sIncdPpos)
@@ -540,7 +543,7 @@ namespace BMDS20
             sColNames[2] = String.IsNullOrEmpty(getVarValue("PPOS")) ? getVarValue("INCD") : getVarValue("PPOS");
             for (int j = 0; j < sColNames.Length; j++)
             {
-                if (sColNames[j] == null && String.IsNullOrEmpty(sColNames[j]))
+                if (sColNames[j] == null || String.IsNullOrEmpty(sColNames[j]))
                 {
                     MessageBox.Show("Incomplete column assignment in option file.\nPlease review and fix the option file."
                         , "Option File Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -560,8 +563,9 @@ namespace BMDS20
             if (!bIsValidated)
             {
                 // load the xml matrix into the local global array
-                if (xDocDataFile == null)
+                if (xDocDataFile == null || xDocDataFile.DocumentElement == null)
                 {
+                    xDocDataFile = new XmlDocument();
                     xDocDataFile.Load(DataFile);
                 }
                 XmlElement root = xDocDataFile.DocumentElement;

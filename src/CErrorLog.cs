@@ -85,18 +85,18 @@ namespace BMDS20
             // error message sent to LogMsg.
             using (StreamWriter swLog = File.AppendText(CMiscellaneous.getBMDS_HOME() + "problem.log"))
             {
-                // Only the first message of an instance is written; later calls open the file but
-                // add nothing.
+                // Only the first message of an instance gets the dated header; every message is
+                // written.
                 if (bNewRun)
                 {
                     bNewRun = false;
                     swLog.Write("\r\nError Log Entry: ");
                     swLog.WriteLine("{0} {1}", DateTime.Now.ToLongDateString(), DateTime.Now.ToLongTimeString());
-                    swLog.WriteLine(str);
-                    swLog.WriteLine("-----------------------------------------------");
-                    swLog.Flush();
-                    swLog.Close();
                 }
+                swLog.WriteLine(str);
+                swLog.WriteLine("-----------------------------------------------");
+                swLog.Flush();
+                swLog.Close();
             }
         }
     }

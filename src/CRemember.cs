@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -270,9 +271,9 @@ namespace BMDS20
         private int Remembering(CRemember.remind me)
         {
             string sName, sFileName, sPath;
-            // Option mode needs both a selection and an existing option file. In this mode the
-            // first selected node matches whatever its FileName is.
-            bool bOption = !string.IsNullOrEmpty(Selection) && !string.IsNullOrEmpty(OptionFile) && File.Exists(OptionFile);
+            // Option mode reads only, and needs both a selection and an existing option file. In
+            // this mode the first selected node matches whatever its FileName is.
+            bool bOption = me == CRemember.remind.read && !string.IsNullOrEmpty(Selection) && !string.IsNullOrEmpty(OptionFile) && File.Exists(OptionFile);
             XmlReaderSettings readerSettings = new XmlReaderSettings();
             if (bOption)
             {
@@ -322,10 +323,10 @@ namespace BMDS20
             StringBuilder sbEntry = new StringBuilder();
             if (me != CRemember.remind.write)
             {
-                // Entries are matched on the file name alone, not the full path. The ampersand is
-                // escaped because the same text goes into the raw XML inserted for append.
-                sPath = Path.GetFileName(dataFile).Replace("&", "&amp;");
-                sbEntry.Append("<DataFile FileName=\"" + sPath + "\">\n");
+                // Entries are matched on the file name alone, not the full path. The name is
+                // escaped only where it goes into the raw XML inserted for append.
+                sPath = Path.GetFileName(dataFile);
+                sbEntry.Append("<DataFile FileName=\"" + SecurityElement.Escape(sPath) + "\">\n");
             }
             else
             {
@@ -361,7 +362,7 @@ namespace BMDS20
                             }
                             else if (me == CRemember.remind.append)
                             {
-                                sbEntry.Append("<" + sName + ">" + adCols.getModel(sName).Value + "</" + sName + ">\n");
+                                sbEntry.Append("<" + sName + ">" + SecurityElement.Escape(adCols.getModel(sName).Value) + "</" + sName + ">\n");
                             }
                             else
                             {
@@ -408,8 +409,9 @@ namespace BMDS20
                     }
                     catch (Exception ex)
                     {
-                        // A failed save is swallowed, and the entry still counts as found.
+                        // A failed save counts as nothing found.
                         sName = ex.Message;
+                        nFound = 0;
                     }
                 }
             }

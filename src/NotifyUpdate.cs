@@ -171,7 +171,10 @@ namespace BMDS20
             zip.StartInfo = zipStartInfo;
             zip.Start();
             exited = zip.WaitForExit(60000);
+            if (!exited)
+                zip.Kill();
             string error = zip.StandardError.ReadToEnd().Trim();
+            zip.Dispose();
 
             if (!String.IsNullOrEmpty(error) || !exited)
             {

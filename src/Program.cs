@@ -75,7 +75,6 @@ namespace BMDS20
             CRemember remember = new CRemember();
             if (remember.readOption(runParams.ModelName, runParams.OptionFile, runParams.DaxFile) > 0)
             {
-                remember.Selection = "";
                 remember.doRemember(CRemember.remind.save);
             }
             Console.WriteLine(model.DFilePath);

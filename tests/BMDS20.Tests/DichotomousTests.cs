@@ -123,7 +123,8 @@ public class DichotomousTests
     {
         string dir = TestFiles.NewDir();
         string dax = TestFiles.Dax(dir, "p.dax", "Dose,N,Pct", "0,20,15", "5,20,50");
-        CDichotomous model = (CDichotomous)CMiscellaneous.createModel("Logistic", dax, TestFiles.Opt(dir, "p.opt", "DOSE=Dose;NSUB=N;INCD=;PPOS=Pct"));
+        string opt = TestFiles.Opt(dir, "p.opt", "DOSE=Dose;NSUB=N;INCD=;PPOS=Pct");
+        CDichotomous model = (CDichotomous)CMiscellaneous.createModel("Logistic", dax, opt);
         model.InitVariables(null);
         string[,] text = new string[2, 5];
         model.popArrayFromData(text);
@@ -132,5 +133,13 @@ public class DichotomousTests
         double[,] numbers = new double[2, 5];
         model.popArrayFromData(numbers);
         Assert.Equal(new double[] { 0, 3, 17, 20, 15 }, Enumerable.Range(0, 5).Select(i => numbers[0, i]));
+
+        // A model whose data file is not read yet reads it itself, in either form.
+        System.Func<CDichotomous> unread = () => { CDichotomous m = new CDichotomous(); m.DataFile = dax; m.SettingFile = opt; m.InitVariables(null); return m; };
+        text = new string[2, 5];
+        unread().popArrayFromData(text);
+        Assert.Equal(new[] { "5", "10", "10", "20", "50" }, Enumerable.Range(0, 5).Select(i => text[1, i]));
+        unread().popArrayFromData(numbers = new double[2, 5]);
+        Assert.Equal(new double[] { 5, 10, 10, 20, 50 }, Enumerable.Range(0, 5).Select(i => numbers[1, i]));
     }
 }

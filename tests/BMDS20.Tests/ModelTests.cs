@@ -17,6 +17,7 @@ public class ModelTests
         grid.Rows.Add("10", "");
         CGamma gamma = new CGamma(grid);
         Assert.Equal("Gamma", gamma.ModelName);
+        Assert.Equal("Dichotomous-Hill", new CDichoHill(grid).ModelName);
         Assert.Equal(new[] { "Dose", "N" }, gamma.dataMap["Header"]);
         Assert.Equal(new[] { "10", "" }, gamma.dataMap["1"]);
         Assert.Equal(3, gamma.dataMap.Count);
@@ -24,6 +25,7 @@ public class ModelTests
         CDichoHill hill = new CDichoHill(gamma.dataMap);
         Assert.Same(gamma.dataMap, hill.dataMap);
         Assert.Equal("Dichotomous", hill.GroupName);
+        Assert.Equal("Dichotomous-Hill", hill.ModelName);
     }
 
     [Fact]

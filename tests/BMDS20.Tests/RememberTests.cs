@@ -25,6 +25,7 @@ public class RememberTests
         string opt = TestFiles.Opt(dir, "r.opt", "DOSE=Dose;NSUB=N;INCD=Incidence");
         Assert.Equal(0, TestFiles.Start(out output, "Gamma", TestFiles.IncidenceDax(dir, "a.dax"), opt));
         Assert.Equal("Incidence", Stored("a.dax", "INCD"));
+        Assert.Contains("<INCD>Incidence</INCD>", File.ReadAllText(opt));
         Assert.Null(Stored("", "INCD"));
 
         Assert.Equal(0, TestFiles.Start(out output, "Gamma", TestFiles.IncidenceDax(dir, "b.dax"), opt));
@@ -38,6 +39,15 @@ public class RememberTests
         XmlDocument doc = new XmlDocument();
         doc.Load(RememberXml);
         Assert.Equal(2, doc.SelectNodes("/Remember/DataFile").Count);
+
+        // A name with an ampersand finds its own entry again.
+        string amp = TestFiles.IncidenceDax(dir, "c&d.dax");
+        Assert.Equal(0, TestFiles.Start(out output, "Gamma", amp, opt));
+        TestFiles.Dax(dir, "c&d.dax", "Dose,Total,Tumors", "0,50,5", "10,50,9");
+        Assert.Equal(0, TestFiles.Start(out output, "Gamma", amp, Path.Combine(dir, "r2.opt")));
+        doc.Load(RememberXml);
+        Assert.Equal(1, doc.SelectNodes("/Remember/DataFile[@FileName='c&d.dax']").Count);
+        Assert.Equal("Tumors", Stored("c&d.dax", "INCD"));
 
         CRemember remember = new CRemember(Path.Combine(dir, "a.dax"), new System.Collections.Generic.Dictionary<string, System.Windows.Forms.Control>());
         remember.addColumn("NSUB", "", "");

@@ -24,7 +24,7 @@ public class RunTests
     }
 
     [Fact]
-    public void ErrorLogWritesOnlyAnInstancesFirstMessage()
+    public void ErrorLogWritesEveryMessageUnderOneHeaderAnInstance()
     {
         string log = Path.Combine(TestFiles.Home, "problem.log");
         File.Delete(log);
@@ -34,8 +34,9 @@ public class RunTests
         new ErrorLog().LogMsg("third");
         string text = File.ReadAllText(log);
         Assert.Contains("first", text);
-        Assert.DoesNotContain("second", text);
+        Assert.Contains("second", text);
         Assert.Contains("third", text);
+        Assert.Equal(2, text.Split(new[] { "Error Log Entry" }, System.StringSplitOptions.None).Length - 1);
     }
 
     [Fact]

@@ -63,8 +63,8 @@ namespace BMDS20
         public bool isAltDFile { get { return sAltDFile != null && sAltDFile != ""; } }
         public bool isMultiTumor { get { return bMultiTumor; } set { bMultiTumor = value; } }
         /// <summary>
-        /// Column order of the five-column row arrays, so Dose is 0, Pos_Resp 1, Neg_Resp 2, Total
-        /// 3 and Perc_Pos 4; the literals 1 and 4 used elsewhere depend on this order.
+        /// Column order of the five-column row arrays: Dose is 0, Pos_Resp 1, Neg_Resp 2, Total 3
+        /// and Perc_Pos 4.
         /// </summary>
         private enum eDicho { Dose, Pos_Resp, Neg_Resp, Total, Perc_Pos };
         /// <summary>
@@ -310,18 +310,16 @@ namespace BMDS20
                         nSwitch += sBkptop == "Initialized" ? 1 : 0;
                         sBuilder.Append(sBkptop == "Specified" ? sBkpa.Substring(sBkpa.LastIndexOf(":") + 1) : "-9999");
                         sTop.Append(sBkptop == "Initialized" ? sBkpa.Substring(sBkpa.LastIndexOf(":") + 1) : "-9999");
-                        sBkpa = getVarValue("DEGP");
-                        int nBkpa = int.Parse(sBkpa);
-                        for (int nDeg = 0; nDeg < nBkpa; nDeg++)
+                        int nDegree = int.Parse(getVarValue("DEGP"));
+                        for (int nDeg = 0; nDeg < nDegree; nDeg++)
                         {
-                            sSlpa = String.Format("B{0}PA", nDeg + 1);
-                            sPopa = getVarValue(sSlpa).Replace(this.sep.ToString(), ".");
-                            sIctop = sPopa.Substring(0, sPopa.LastIndexOf(":"));
-                            nSwitch += sIctop == "Initialized" ? 1 : 0;
+                            String sBnpa = getVarValue(String.Format("B{0}PA", nDeg + 1)).Replace(this.sep.ToString(), ".");
+                            String sBntop = sBnpa.Substring(0, sBnpa.LastIndexOf(":"));
+                            nSwitch += sBntop == "Initialized" ? 1 : 0;
                             sBuilder.Append(" ");
                             sTop.Append(" ");
-                            sBuilder.Append(sIctop == "Specified" ? sPopa.Substring(sPopa.LastIndexOf(":") + 1) : "-9999");
-                            sTop.Append(sIctop == "Initialized" ? sPopa.Substring(sPopa.LastIndexOf(":") + 1) : "-9999");
+                            sBuilder.Append(sBntop == "Specified" ? sBnpa.Substring(sBnpa.LastIndexOf(":") + 1) : "-9999");
+                            sTop.Append(sBntop == "Initialized" ? sBnpa.Substring(sBnpa.LastIndexOf(":") + 1) : "-9999");
                         }
                         sw.WriteLine(sBuilder.ToString());
                         sw.WriteLine(nSwitch > 0 ? 1 : 0);
@@ -448,7 +446,7 @@ namespace BMDS20
                         {
                             case 0:
                                 // For the dose column nCol stays 0, which equals eDicho.Dose.
-                                aDouble[nRow, (int)eDicho.Pos_Resp] = double.Parse("-9999");
+                                aDouble[nRow, (int)eDicho.Pos_Resp] = -9999;
                                 break;
                             case 1:
                                 nCol = (int)eDicho.Total;
@@ -456,9 +454,9 @@ namespace BMDS20
                             case 2:
                                 // The response goes to Pos_Resp for incidence data or Perc_Pos for
                                 // percent data, and the other of the two is set to -9999.
-                                nCol = (bNegResp == true) ? 1 : 4;
-                                nOther = (bNegResp == true) ? 4 : 1;
-                                aDouble[nRow, nOther] = Double.Parse("-9999");
+                                nCol = (bNegResp == true) ? (int)eDicho.Pos_Resp : (int)eDicho.Perc_Pos;
+                                nOther = (bNegResp == true) ? (int)eDicho.Perc_Pos : (int)eDicho.Pos_Resp;
+                                aDouble[nRow, nOther] = -9999;
                                 break;
                         }
                         aDouble[nRow, nCol] = Double.Parse(
@@ -495,8 +493,8 @@ namespace BMDS20
         /// </summary>
         public override string[] getColumnAssignments()
         {
-            return (string[])(new String[] { getVarValue("DOSE"),
-                    getVarValue("NSUB"), String.IsNullOrEmpty(getVarValue("PPOS")) ? getVarValue("INCD") : getVarValue("PPOS") });
+            return new String[] { getVarValue("DOSE"),
+                    getVarValue("NSUB"), String.IsNullOrEmpty(getVarValue("PPOS")) ? getVarValue("INCD") : getVarValue("PPOS") };
         }
         /// <summary>
         /// Returns null when no data map exists, and a message when fewer than three columns are
@@ -504,11 +502,11 @@ namespace BMDS20
         /// </summary>
         public override StringBuilder validateDMap()
         {
-            StringBuilder bRes = null;
+            StringBuilder sbResult = null;
             int nAssigns = 0;
 
             if (dataMap == null || dataMap.Count == 0)
-                return (bRes);
+                return (sbResult);
             // Now validate the dataMap column header (if there is one)
             String[] colHeaders = this.getColumnAssignments();
 
@@ -516,25 +514,25 @@ namespace BMDS20
             {
                 if (colHeaders[j] == null && String.IsNullOrEmpty(colHeaders[j]))
                 {
-                    bRes = new StringBuilder("Incomplete column assignment in option file.\nPlease review and fix the option file.");
-                    return (bRes);
+                    sbResult = new StringBuilder("Incomplete column assignment in option file.\nPlease review and fix the option file.");
+                    return (sbResult);
                 }
                 else if (!String.IsNullOrEmpty(colHeaders[j]))
                     ++nAssigns;
             }
             if (nAssigns != 3)
             {
-                bRes = new StringBuilder("Incomplete column assignment in option file.\nPlease review and fix the option file.");
-                return (bRes);
+                sbResult = new StringBuilder("Incomplete column assignment in option file.\nPlease review and fix the option file.");
+                return (sbResult);
             }
-            bRes = validateData(colHeaders);
-            return (bRes);
+            sbResult = validateData(colHeaders);
+            return (sbResult);
         }
         /// <summary>
         /// String version of the row filler. It reads from the data map when the map has rows
         /// beyond the "Header" entry, and from the XML data file otherwise.
         /// </summary>
-        public void popArrayFromData(String[,] aDouble)
+        public void popArrayFromData(String[,] aString)
         {
             #region Map Dax Columns by Key, getting spreadsheet column names from Opt values by Key
             String[] sColNames = new String[3];
@@ -589,7 +587,7 @@ namespace BMDS20
             for (int nRow = 0; nRow < nRows; nRow++)
             {
                 for (int nCol = 0; nCol < 5; nCol++)
-                    aDouble[nRow, nCol] = "-9999";
+                    aString[nRow, nCol] = "-9999";
             }
             // Now pop the array
             for (int nRow = 0; nRow < nRows; nRow++)
@@ -621,21 +619,21 @@ namespace BMDS20
                         switch (nCol)
                         {
                             case 0:
-                                if (bIsValidated) aDouble[nRow, (int)eDicho.Dose] = rMap[j];
+                                if (bIsValidated) aString[nRow, (int)eDicho.Dose] = rMap[j];
                                 break;
                             case 1:
-                                if (bIsValidated) aDouble[nRow, (int)eDicho.Total] = rMap[j];
+                                if (bIsValidated) aString[nRow, (int)eDicho.Total] = rMap[j];
                                 nCol = (int)eDicho.Total;
                                 break;
                             case 2:
                                 if (bNegResp == true) {
                                     // An empty incidence cell keeps the -9999 sentinel rather than
                                     // an empty string.
-                                    if (bIsValidated && rMap[j] != null && rMap[j] != "") aDouble[nRow, (int)eDicho.Pos_Resp] = rMap[j];
+                                    if (bIsValidated && rMap[j] != null && rMap[j] != "") aString[nRow, (int)eDicho.Pos_Resp] = rMap[j];
                                     nCol = (int)eDicho.Pos_Resp;
                                 }
                                 else {
-                                    if (bIsValidated) aDouble[nRow, (int)eDicho.Perc_Pos] = rMap[j];
+                                    if (bIsValidated) aString[nRow, (int)eDicho.Perc_Pos] = rMap[j];
                                     nCol = (int)eDicho.Perc_Pos;
                                 }
                                 break;
@@ -643,7 +641,7 @@ namespace BMDS20
                         // Take the value from the xml doc if imported
                         if (!bIsValidated)
                         {
-                            aDouble[nRow, nCol] = String.IsNullOrEmpty(xnColumn.InnerText) ? "-9999" : xnColumn.InnerText;
+                            aString[nRow, nCol] = String.IsNullOrEmpty(xnColumn.InnerText) ? "-9999" : xnColumn.InnerText;
                         }
                     }
                 }
@@ -657,23 +655,23 @@ namespace BMDS20
                 {
                     // Double.Parse runs on the -9999 sentinel as well, so a missing percent or
                     // total produces a product rather than a sentinel.
-                    aDouble[nRow, (int)eDicho.Pos_Resp] = System.Convert.ToString(
-                        Double.Parse(aDouble[nRow, (int)eDicho.Total]) *
-                        Double.Parse(aDouble[nRow, (int)eDicho.Perc_Pos]) / 100);
+                    aString[nRow, (int)eDicho.Pos_Resp] = System.Convert.ToString(
+                        Double.Parse(aString[nRow, (int)eDicho.Total]) *
+                        Double.Parse(aString[nRow, (int)eDicho.Perc_Pos]) / 100);
                 }
                 sNPos.Remove(0, sNPos.Length);
-                sNPos.Append(aDouble[nRow, (int)eDicho.Pos_Resp]);
+                sNPos.Append(aString[nRow, (int)eDicho.Pos_Resp]);
                 sTotal.Remove(0, sTotal.Length);
-                sTotal.Append(aDouble[nRow, (int)eDicho.Total]);
+                sTotal.Append(aString[nRow, (int)eDicho.Total]);
                 // Neg_Resp is derived only when both count and total are real values, and is left
                 // at -9999 otherwise.
                 if (sNPos.ToString() != "-9999" && sTotal.ToString() != "-9999")
                 {
-                    aDouble[nRow, (int)eDicho.Neg_Resp] = System.Convert.ToString(
-                        Double.Parse(aDouble[nRow, (int)eDicho.Total]) - Double.Parse(aDouble[nRow, (int)eDicho.Pos_Resp]));
+                    aString[nRow, (int)eDicho.Neg_Resp] = System.Convert.ToString(
+                        Double.Parse(aString[nRow, (int)eDicho.Total]) - Double.Parse(aString[nRow, (int)eDicho.Pos_Resp]));
                 }
                 else
-                    aDouble[nRow, (int)eDicho.Neg_Resp] = "-9999";
+                    aString[nRow, (int)eDicho.Neg_Resp] = "-9999";
             }
         }
     }

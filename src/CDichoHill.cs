@@ -14,7 +14,7 @@ namespace BMDS20
             this.ModelName = "Dichotomous-Hill";
             this.GroupName = "Dichotomous";
             // Sets m_naOptionsRow to 5; always returns true.
-            InitLogistic();
+            InitDichoHill();
         }
         public CDichoHill(String sDataFile)
         {
@@ -25,7 +25,7 @@ namespace BMDS20
             {
                 this.readDax2Datamap();
             }
-            InitLogistic();
+            InitDichoHill();
         }
         public CDichoHill(String sDataFile, String sSetFile)
         {
@@ -37,28 +37,28 @@ namespace BMDS20
             {
                 this.readDax2Datamap();
             }
-            InitLogistic();
+            InitDichoHill();
         }
         public CDichoHill(System.Windows.Forms.DataGridView dataGridView1)
             : base(dataGridView1)
         {
             this.ModelName = "Dichotomous-Hill";
             this.GroupName = "Dichotomous";
-            InitLogistic();
+            InitDichoHill();
         }
         public CDichoHill(System.Collections.Generic.Dictionary<String, System.Collections.Generic.List<String>> dMap)
             : base(dMap)
         {
             this.ModelName = "Dichotomous-Hill";
             this.GroupName = "Dichotomous";
-            InitLogistic();
+            InitDichoHill();
         }
 
         public override String ToString()
         {
             return (this.ModelName + "->" + base.ToString());
         }
-        public bool InitLogistic()
+        public bool InitDichoHill()
         {
             Boolean bRes = true;
             this.m_naOptionsRow = 5;

@@ -229,7 +229,7 @@ namespace BMDS20
                     }
                 }
             }
-            if (!(sWhat == "Value"))
+            if (sWhat != "Value")
             {
                 return sName;
             }
@@ -407,10 +407,9 @@ namespace BMDS20
                         doc.Save(writer);
                         writer.Close();
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         // A failed save counts as nothing found.
-                        sName = ex.Message;
                         nFound = 0;
                     }
                 }

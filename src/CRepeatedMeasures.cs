@@ -53,7 +53,7 @@ namespace BMDS20
             {
                 // Only a null entry returns here. An empty string passes on and is just left out
                 // of the count.
-                if (asColumns[i] == null & string.IsNullOrEmpty(asColumns[i]))
+                if (asColumns[i] == null && string.IsNullOrEmpty(asColumns[i]))
                 {
                     return new StringBuilder("Incomplete column assignment in option file.\nPlease review and fix the option file.");
                 }

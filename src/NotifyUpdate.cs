@@ -41,7 +41,6 @@ namespace BMDS20
         {
             //set variables
             build = checkUpdate();
-            TimeSpan delta = timeSinceCheck();
             bool downloadChk = ForceDownload;
 
             //Check or force check for updates
@@ -111,8 +110,8 @@ namespace BMDS20
             }
             else if (noDLRadioBtn.Checked == true)
             {
-                TimeSpan day = new TimeSpan(60, 0, 0, 0, 0);
-                Settings.Default.lastUpdateCheck = DateTime.Now - day;
+                TimeSpan sixtyDays = new TimeSpan(60, 0, 0, 0, 0);
+                Settings.Default.lastUpdateCheck = DateTime.Now - sixtyDays;
             }
         }
 
@@ -121,8 +120,8 @@ namespace BMDS20
             if (zipURL != null)
             {
                 Uri DLuri = new Uri(zipURL);
-                string dir = CMiscellaneous.getBMDS_HOME() + "Temp\\" + Path.GetFileName(DLuri.LocalPath);
-                DownloadFileFrm DLWindow = new DownloadFileFrm(DLuri, dir);
+                string zipFile = CMiscellaneous.getBMDS_HOME() + "Temp\\" + Path.GetFileName(DLuri.LocalPath);
+                new DownloadFileFrm(DLuri, zipFile);
 
             }
         }
@@ -155,14 +154,14 @@ namespace BMDS20
             bool exited = true;
             string workDir = CMiscellaneous.getBMDS_HOME();
             Uri DLuri = new Uri(zipURL);
-            string dir = CMiscellaneous.getBMDS_HOME() + "Temp\\" + Path.GetFileName(DLuri.LocalPath);
+            string zipFile = CMiscellaneous.getBMDS_HOME() + "Temp\\" + Path.GetFileName(DLuri.LocalPath);
             string unzipLoc = System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString();
 
             //Installation action
             ProcessStartInfo zipStartInfo = new ProcessStartInfo();
             zipStartInfo.RedirectStandardError = true;
             zipStartInfo.FileName = workDir + "unzip.exe";
-            zipStartInfo.Arguments = " -o \"" + dir.Replace("\"", "") + "\"" + " -d " + "\"" + unzipLoc.Replace("\"", "") + "\"";
+            zipStartInfo.Arguments = " -o \"" + zipFile.Replace("\"", "") + "\"" + " -d " + "\"" + unzipLoc.Replace("\"", "") + "\"";
             zipStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             zipStartInfo.UseShellExecute = false;
             zipStartInfo.CreateNoWindow = true;
@@ -185,7 +184,7 @@ namespace BMDS20
             else
             {
                 string readMe = System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString() + "\\" + NotifyUpdate.folderName + "\\ReadMe_" + newVer + ".pdf";
-                CustomMessageBox dseInst = new CustomMessageBox(string.Format(Resources.sInstallMsg, Path.Combine(System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString(), NotifyUpdate.folderName)),
+                new CustomMessageBox(string.Format(Resources.sInstallMsg, Path.Combine(System.IO.Directory.GetParent(CMiscellaneous.convBS2Slash(CMiscellaneous.getBMDS_HOME(), deli)).ToString(), NotifyUpdate.folderName)),
                                                                 "Installation Complete", Resources.sInstallChkbox, readMe);
             }
             return exited;

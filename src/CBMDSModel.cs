@@ -139,12 +139,12 @@ namespace BMDS20
                 optionVars.Clear();
                 foreach (XmlElement xeVar in xDoc.SelectNodes("/Settings/*/*"))
                 {
-                    varInfo var = new varInfo();
-                    var.Name = xeVar.Name;
-                    var.Value = xeVar.InnerText;
-                    var.State = xeVar.GetAttribute("State");
-                    var.Location = xeVar.ParentNode.Name == "Columns" ? "Col" : xeVar.ParentNode.Name;
-                    optionVars[var.Name] = var;
+                    varInfo variable = new varInfo();
+                    variable.Name = xeVar.Name;
+                    variable.Value = xeVar.InnerText;
+                    variable.State = xeVar.GetAttribute("State");
+                    variable.Location = xeVar.ParentNode.Name == "Columns" ? "Col" : xeVar.ParentNode.Name;
+                    optionVars[variable.Name] = variable;
                 }
                 return true;
             }
@@ -164,8 +164,8 @@ namespace BMDS20
         /// </summary>
         public string getVarValue(string sKey)
         {
-            varInfo var;
-            return optionVars.TryGetValue(sKey, out var) ? var.Value : null;
+            varInfo variable;
+            return optionVars.TryGetValue(sKey, out variable) ? variable.Value : null;
         }
 
         /// <summary>
